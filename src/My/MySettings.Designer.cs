@@ -43,4 +43,16 @@ namespace EZInvaders.My {
             }
         }
     }
+
+    [global::Microsoft.VisualBasic.HideModuleName()]
+    internal static class MySettingsProperty {
+
+        internal static global::EZInvaders.My.MySettings Settings
+        {
+            get
+            {
+                return global::EZInvaders.My.MySettings.Default;
+            }
+        }
+    }
 }
