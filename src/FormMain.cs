@@ -37,13 +37,13 @@ namespace EZInvaders
 
         private void FormMain_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 39)
+            if (e.KeyCode == Keys.Right)
             {
                 SRight = true;
                 SLeft = false;
             }
 
-            if (e.KeyValue == 37)
+            if (e.KeyCode == Keys.Left)
             {
                 SLeft = true;
                 SRight = false;
@@ -51,7 +51,7 @@ namespace EZInvaders
 
             // A new shot is only fired when none is in flight, so there is at most one shot at a
             // time.
-            if (e.KeyValue == 32 & !Shot.Visible)
+            if (e.KeyCode == Keys.Space & !Shot.Visible)
             {
                 My.MyProject.Computer.Audio.Play(My.Resources.Resources.Shot, AudioPlayMode.Background);
                 Shot.Top = Shooter.Top;
@@ -74,9 +74,9 @@ namespace EZInvaders
 
         private void FormMain_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 39)
+            if (e.KeyCode == Keys.Right)
                 SRight = false;
-            if (e.KeyValue == 37)
+            if (e.KeyCode == Keys.Left)
                 SLeft = false;
         }
 
