@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace EZInvaders
 {
@@ -231,7 +230,7 @@ namespace EZInvaders
 
         private void FormMain_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Operators.CompareString(Conversions.ToString(e.KeyChar), "P", false) == 0 | Operators.CompareString(Conversions.ToString(e.KeyChar), "p", false) == 0)
+            if (e.KeyChar == 'P' | e.KeyChar == 'p')
                 if (Paused)
                 {
                     TimerMain.Enabled = true;
