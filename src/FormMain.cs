@@ -245,8 +245,7 @@ namespace EZInvaders
 
         private void PlayAgain()
         {
-            var msg = Interaction.MsgBox("Play Again?", MsgBoxStyle.YesNo);
-            if (msg == MsgBoxResult.Yes)
+            if (Interaction.MsgBox("Play Again?", MsgBoxStyle.YesNo) == MsgBoxResult.Yes)
                 LoadSettings();
             else
             {
